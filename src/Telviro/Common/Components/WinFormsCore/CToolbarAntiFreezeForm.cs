@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Telviro.Common.Base.CoreUtils;
-using Telviro.Common.Base.CoreUtils.WinFormsCore;
 
 namespace Telviro.Common.Components.WinFormsCore
 {
