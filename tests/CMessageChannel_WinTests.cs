@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,6 +28,16 @@ namespace Telviro.Tests
 
       Assert.Equal(EMessageResponse.Yes, eResponse);
       Assert.Equal(new object[] {"Caption", "Text", "Details", false, i_eButtons, i_eIcon}, oChannel.m_oShown[0]);
+    }
+
+    [Fact]
+    public void ShowsThroughUser32AndReturnsTheAnswer()
+    {
+      CMessageChannel_Win oChannel = new CMessageChannel_Win();
+      Environment.SetEnvironmentVariable("USER32_ANSWER", "2");
+      Assert.Equal(EMessageResponse.Cancel, oChannel.ShowMessage(new CMessage(EMessageType.Warning, "Caption", "Text", null, false)));
+      Environment.SetEnvironmentVariable("USER32_ANSWER", null);
+      Assert.Equal(EMessageResponse.Yes, oChannel.ShowMessage(new CMessage(EMessageType.Question, "Caption", "Text", null, false)));
     }
 
     [Theory]
